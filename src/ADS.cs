@@ -33,8 +33,7 @@ public class ADS : MonoBehaviour, IRewardedVideoAdListener
 
     private void Start()
     {
-        // FileManager is hidden in the Inspector, so other code must assign it before Start runs;
-        // otherwise this line throws.
+        // FileManager is hidden in the Inspector; FileManager.Awake assigns it before Start runs.
         PlayerSave = FileManager.PlayerSave;
         UIActiv = FileManager.UIActiv;
         Achievements = FileManager.Achievements;
@@ -52,7 +51,7 @@ public class ADS : MonoBehaviour, IRewardedVideoAdListener
 
     public void ShowINTERSTITIAL()
     {
-        Appodeal.show(Appodeal.REWARDED_VIDEO);
+        Appodeal.show(Appodeal.INTERSTITIAL);
     }
 
     public void ShowREWARDEDVIDEO()

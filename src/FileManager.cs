@@ -45,6 +45,10 @@ public class FileManager : MonoBehaviour
         ADS = gameObject.transform.GetComponent<ADS>();
         UpdateLocationImage = GameObject.Find("LocationImage").GetComponent<UpdateLocationImage>();
         Achievements = gameObject.transform.GetComponent<Achievements>();
+        SoundManager = GameObject.Find("SoundManager").GetComponent<SoundManager>();
+        ADS.FileManager = this;
+        BuyItem.FileManager = this;
+        LocalizationM.FileManager = this;
         //Задание данных
         DocLoad = Resources.Load("XML/EventList") as TextAsset; //Ивенты
         Event = XDocument.Parse(DocLoad.text);

@@ -83,6 +83,17 @@ public class PlayerSave : MonoBehaviour
         NumberOfDeaths = sv.NumberOfDeaths;
         TotalEarnedCoins = sv.TotalEarnedCoins;
         TotalKilledZombies = sv.TotalKilledZombies;
+        TotalKillButcher = sv.TotalKillButcher;
+        TotalKillInfectedFlockCrows = sv.TotalKillInfectedFlockCrows;
+        TotalKillInfectedDog = sv.TotalKillInfectedDog;
+        TotalKillInfectedSoldier = sv.TotalKillInfectedSoldier;
+        TotalKillInfectedDoctor = sv.TotalKillInfectedDoctor;
+        TotalKillKliKli = sv.TotalKillKliKli;
+        TotalFindCache = sv.TotalFindCache;
+        TotalCasualEncounter = sv.TotalCasualEncounter;
+        TotalEatFood = sv.TotalEatFood;
+        TotalDrunkWater = sv.TotalDrunkWater;
+        TotalSpentAmmo = sv.TotalSpentAmmo;
 
         Strength = sv.Strength;
         Agility = sv.Agility;
@@ -498,11 +509,11 @@ public class PlayerSave : MonoBehaviour
     {
         switch (Application.systemLanguage)
         {
-            case SystemLanguage.French:  Language = "FR"; break;
-            case SystemLanguage.Russian: Language = "RU"; break;
-            case SystemLanguage.German:  Language = "GN"; break;
-            case SystemLanguage.Spanish: Language = "ES"; break;
-            case SystemLanguage.Portuguese: Language = "PR"; break;
+            case SystemLanguage.French:  sv.Language = "FR"; break;
+            case SystemLanguage.Russian: sv.Language = "RU"; break;
+            case SystemLanguage.German:  sv.Language = "GN"; break;
+            case SystemLanguage.Spanish: sv.Language = "ES"; break;
+            case SystemLanguage.Portuguese: sv.Language = "PR"; break;
         }
     }
 

@@ -197,7 +197,7 @@ public class SceneStats : MonoBehaviour
         {
             foreach (var simpleEvent in allEvent.Elements("SimpleEvent"))                                                           //проходимся по всем простым событиям и выбираем события
             {
-                FullID = simpleEvent.Element("SimpleEventID_" + ArraySimpleEvent[UnityEngine.Random.Range(0, ArraySimpleEvent.Count - 1)]).Name.ToString();
+                FullID = simpleEvent.Element("SimpleEventID_" + ArraySimpleEvent[UnityEngine.Random.Range(0, ArraySimpleEvent.Count)]).Name.ToString();
 
                 StringEvent = (string)simpleEvent.Element(FullID).Attribute("WinResponse");                                             //записываем ответ события
 
@@ -232,7 +232,7 @@ public class SceneStats : MonoBehaviour
         {
             foreach (XElement latentEvent in allEvent.Elements("LatentEvent"))                                                      //проходимся по всем скрытым событиям и выбираем события
             {
-                FullID = latentEvent.Element("LatentEventID_" + ArrayLatentEvent[UnityEngine.Random.Range(0, ArrayLatentEvent.Count - 1)]).Name.ToString();
+                FullID = latentEvent.Element("LatentEventID_" + ArrayLatentEvent[UnityEngine.Random.Range(0, ArrayLatentEvent.Count)]).Name.ToString();
 
                 if (VerificationResultLatentEvent((ClassPlayerParam.TypeParam)Enum.Parse(typeof(ClassPlayerParam.TypeParam), (string)latentEvent.Element(FullID).Attribute("VerifiableAttribute"))))
                 {                                                                                                                   //проверяем какой атрибут проверяется в событии, если его проверка пройдена, то игрок выйграл
@@ -276,7 +276,7 @@ public class SceneStats : MonoBehaviour
         {
             foreach (var openEnded in allEvent.Elements("OpenEndedEvent"))                                                              //проходимся по всем открытым событиям
             {
-                OpenEndedEventID = openEnded.Element("OpenEndedEventID_" + ArrayOpenEndedEvent[UnityEngine.Random.Range(0, ArrayOpenEndedEvent.Count - 1)]).Name.ToString();
+                OpenEndedEventID = openEnded.Element("OpenEndedEventID_" + ArrayOpenEndedEvent[UnityEngine.Random.Range(0, ArrayOpenEndedEvent.Count)]).Name.ToString();
 
                 EndedEvent = (string)openEnded.Element(OpenEndedEventID).Attribute("EndedEventDescription");                              //берём ID какой будет выводится
                 NumChoice = (int)openEnded.Element(OpenEndedEventID).Attribute("Choice");                                                 //берём максимальное количество возможных выборов
@@ -313,7 +313,7 @@ public class SceneStats : MonoBehaviour
         {
             foreach (var Combat in allEvent.Elements("СombatEvent"))                                                                            //проходимся по всем боевым событиям 
             {
-                FullID = Combat.Element("СombatEventID_" + ArrayСombat[UnityEngine.Random.Range(0, ArrayСombat.Count - 1)]).Name.ToString();
+                FullID = Combat.Element("СombatEventID_" + ArrayСombat[UnityEngine.Random.Range(0, ArrayСombat.Count)]).Name.ToString();
 
                 foreach (var Mobs in Mobs.Elements("Mobs"))
                 {
@@ -632,6 +632,8 @@ public class SceneStats : MonoBehaviour
         NumLocation = NumLoc;                                                                                   //номнер локации ставим тот, что передали
 
         LoadStatLocation(NumLocation);                                                                          //подгружаем статистику локации
+
+        UpdateArrayEvent();
 
         UIActiv.UpdateTextLocationName();                                                                       //обновление имени локации
 
