@@ -4,6 +4,7 @@
  *   <object>.<Method> [argument]   a click on the public method of that object's component
  *   <object> = <text>              types the text into that object's InputField
  *   quit, or the end of input      the game goes to the background and ends
+ * A whole number as the first argument seeds the random draws, so that a session can be replayed.
  */
 using System;
 using System.Collections.Generic;
@@ -24,6 +25,7 @@ namespace Host
         {
             Engine.LogWritten = line => Console.WriteLine("log: " + line);
             Scenes.Register();
+            if (args.Length > 0 && int.TryParse(args[0], out int seed)) UnityEngine.Random.InitState(seed);
             Console.WriteLine("save: " + System.IO.Path.Combine(Application.persistentDataPath, "Save.json"));
             Engine.LoadScene("MeinMenu");
             PrintChanges();
