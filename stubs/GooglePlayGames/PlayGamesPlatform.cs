@@ -50,11 +50,8 @@ namespace GooglePlayGames
 
     public class PlayGamesLocalUser : ILocalUser
     {
-        public bool authenticated { get; private set; }
-
         public void Authenticate(Action<bool> callback)
         {
-            authenticated = true;
             Debug.Log("Play Games: signed in as local player -> true");
             callback(true);
         }

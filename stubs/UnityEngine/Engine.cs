@@ -5,7 +5,6 @@
  * message and the log. Only the host and the tests call it; src/ reaches it through the Unity API.
  */
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
