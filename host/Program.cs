@@ -18,7 +18,7 @@ namespace Host
 {
     public static class Program
     {
-        private static Dictionary<GameObject, string[]> seen = new Dictionary<GameObject, string[]>();
+        private static Dictionary<GameObject, Look> seen = new Dictionary<GameObject, Look>();
         private static int scene;
 
         public static void Main(string[] args)
@@ -103,14 +103,15 @@ namespace Host
             return path;
         }
 
-        /// <summary>shown, text, sprite, sound of an object as the player meets it.</summary>
-        private static string[] State(GameObject go)
+        /// <summary>An object as the player meets it: shown or not, its text, picture and sound.</summary>
+        private record Look(bool Active, bool Visible, string Text, string Sprite, string Sound, string Path);
+
+        private static Look State(GameObject go)
         {
             string text = go.GetComponent<Text>()?.text ?? go.GetComponent<InputField>()?.text;
-            Image image = go.GetComponent<Image>();
             AudioSource audio = go.GetComponent<AudioSource>();
             string sound = audio == null ? null : audio.isPlaying ? "playing " + audio.clip.name : "silent";
-            return new[] { go.activeSelf.ToString(), text, image?.sprite?.name, sound, go.activeInHierarchy.ToString(), Path(go) };
+            return new Look(go.activeSelf, go.activeInHierarchy, text, go.GetComponent<Image>()?.sprite?.name, sound, Path(go));
         }
 
         private static void PrintChanges()
@@ -121,23 +122,22 @@ namespace Host
                 scene = Engine.SceneLoads;
                 Console.WriteLine("== scene " + Engine.ActiveScene + " ==");
             }
-            Dictionary<GameObject, string[]> now = new Dictionary<GameObject, string[]>();
+            Dictionary<GameObject, Look> now = new Dictionary<GameObject, Look>();
             foreach (GameObject go in Engine.Objects)
             {
-                string[] state = State(go);
-                now[go] = state;
-                seen.TryGetValue(go, out string[] before);
-                string path = state[5];
-                if (before != null && before[0] != state[0]) Console.WriteLine(path + ": " + (go.activeSelf ? "shown" : "hidden"));
-                if (!go.activeInHierarchy) continue;
-                bool appeared = before == null || before[4] != "True";
-                if (!string.IsNullOrEmpty(state[1]) && (appeared || before[1] != state[1])) Console.WriteLine(path + ": " + state[1].Replace("\n", " | "));
-                if (state[2] != null && (appeared || before[2] != state[2])) Console.WriteLine(path + ": picture " + state[2]);
-                if (state[3] != null && (before == null || before[3] != state[3])) Console.WriteLine(path + ": " + state[3]);
+                Look look = State(go);
+                now[go] = look;
+                seen.TryGetValue(go, out Look before);
+                if (before != null && before.Active != look.Active) Console.WriteLine(look.Path + ": " + (look.Active ? "shown" : "hidden"));
+                if (!look.Visible) continue;
+                bool appeared = before == null || !before.Visible;
+                if (!string.IsNullOrEmpty(look.Text) && (appeared || before.Text != look.Text)) Console.WriteLine(look.Path + ": " + look.Text.Replace("\n", " | "));
+                if (look.Sprite != null && (appeared || before.Sprite != look.Sprite)) Console.WriteLine(look.Path + ": picture " + look.Sprite);
+                if (look.Sound != null && (before == null || before.Sound != look.Sound)) Console.WriteLine(look.Path + ": " + look.Sound);
             }
-            foreach (string[] gone in seen.Where(pair => !newScene && !now.ContainsKey(pair.Key) && pair.Value[4] == "True").Select(pair => pair.Value))
+            foreach (Look gone in seen.Where(pair => !newScene && !now.ContainsKey(pair.Key) && pair.Value.Visible).Select(pair => pair.Value))
             {
-                Console.WriteLine(gone[5] + ": removed");
+                Console.WriteLine(gone.Path + ": removed");
             }
             seen = now;
         }

@@ -47,7 +47,7 @@ namespace Host
             ui.OptionsWindow = options;
             ui.FileManagerMainMenu = fileManager;
             ui.SoundManager = soundManager;
-            Fill(ui, pumpingHero.transform, "Name");
+            Put(ui, pumpingHero.transform, "Name");
             Fill(ui, options.transform);
 
             soundManager.FileManagerMainMenu = fileManager;
@@ -218,11 +218,10 @@ namespace Host
         }
 
         /// <summary>Gives every UI field of a component that is still empty a plain child object.</summary>
-        private static void Fill(Component owner, Transform parent, params string[] onlyFields)
+        private static void Fill(Component owner, Transform parent)
         {
             foreach (FieldInfo field in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (onlyFields.Length > 0 && Array.IndexOf(onlyFields, field.Name) < 0) continue;
                 MakeField(owner, field, parent);
             }
         }

@@ -185,7 +185,7 @@ namespace UnityEngine
             foreach (Component c in awoken) Call(c, "Awake");
         }
 
-        private static GameObject Root(GameObject go)
+        internal static GameObject Root(GameObject go)
         {
             while (go.transform.parent != null) go = go.transform.parent.gameObject;
             return go;

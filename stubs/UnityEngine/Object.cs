@@ -26,9 +26,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? (target as Component).gameObject;
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            go.KeptOnLoad = true;
+            Engine.Root(target as GameObject ?? (target as Component).gameObject).KeptOnLoad = true;
         }
 
         public override string ToString()
