@@ -101,18 +101,8 @@ public class GameTests : InGame
     public void MusicButtonInTheGameStopsAndRestartsTheGameMusic()
     {
         EnterGame();
-        AudioSource music = Get<AudioSource>("SoundManager");
 
-        Click(UI.MusicActiv);
-        Assert.False(Saved.Music);
-        Assert.Equal("Music: off", TextOf("ButtonMusic"));
-        Assert.False(music.isPlaying);
-
-        Click(UI.MusicActiv);
-        Assert.True(Saved.Music);
-        Assert.Equal("Music: on", TextOf("ButtonMusic"));
-        Assert.True(music.isPlaying);
-        Assert.Equal("GameMusic", music.clip.name);
+        MusicFlipsOffAndOn(UI.MusicActiv, "GameMusic");
     }
 
     [Fact]
@@ -120,13 +110,7 @@ public class GameTests : InGame
     {
         EnterGame();
 
-        Click(UI.SoundActiv);
-        Assert.False(Saved.Sound);
-        Assert.Equal("Sound: off", TextOf("ButtonSound"));
-
-        Click(UI.SoundActiv);
-        Assert.True(Saved.Sound);
-        Assert.Equal("Sound: on", TextOf("ButtonSound"));
+        SoundFlipsOffAndOn(UI.SoundActiv);
     }
 
     [Fact]

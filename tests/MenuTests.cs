@@ -100,18 +100,8 @@ public class MenuTests : Play
     public void MusicButtonTurnsTheMenuMusicOffAndOnAndSavesIt()
     {
         OpenMenu();
-        AudioSource music = Get<AudioSource>("SoundManager");
 
-        Click(Menu.MusicActiv);
-        Assert.False(Saved.Music);
-        Assert.Equal("Music: off", TextOf("ButtonMusic"));
-        Assert.False(music.isPlaying);
-
-        Click(Menu.MusicActiv);
-        Assert.True(Saved.Music);
-        Assert.Equal("Music: on", TextOf("ButtonMusic"));
-        Assert.True(music.isPlaying);
-        Assert.Equal("MenuMusic", music.clip.name);
+        MusicFlipsOffAndOn(Menu.MusicActiv, "MenuMusic");
     }
 
     [Fact]
@@ -119,13 +109,7 @@ public class MenuTests : Play
     {
         OpenMenu();
 
-        Click(Menu.SoundActiv);
-        Assert.False(Saved.Sound);
-        Assert.Equal("Sound: off", TextOf("ButtonSound"));
-
-        Click(Menu.SoundActiv);
-        Assert.True(Saved.Sound);
-        Assert.Equal("Sound: on", TextOf("ButtonSound"));
+        SoundFlipsOffAndOn(Menu.SoundActiv);
     }
 
     [Fact]

@@ -82,6 +82,35 @@ public abstract class Play : IDisposable
         return Engine.Objects.First(go => go.name == name).activeInHierarchy;
     }
 
+    /// <summary>Clicks a scene's music button off and on: flag saved, label, that scene's clip.</summary>
+    protected void MusicFlipsOffAndOn(Action musicButton, string clip)
+    {
+        AudioSource music = Get<AudioSource>("SoundManager");
+
+        Click(musicButton);
+        Assert.False(Saved.Music);
+        Assert.Equal("Music: off", TextOf("ButtonMusic"));
+        Assert.False(music.isPlaying);
+
+        Click(musicButton);
+        Assert.True(Saved.Music);
+        Assert.Equal("Music: on", TextOf("ButtonMusic"));
+        Assert.True(music.isPlaying);
+        Assert.Equal(clip, music.clip.name);
+    }
+
+    /// <summary>Clicks a scene's sound button off and on: flag saved, label.</summary>
+    protected void SoundFlipsOffAndOn(Action soundButton)
+    {
+        Click(soundButton);
+        Assert.False(Saved.Sound);
+        Assert.Equal("Sound: off", TextOf("ButtonSound"));
+
+        Click(soundButton);
+        Assert.True(Saved.Sound);
+        Assert.Equal("Sound: on", TextOf("ButtonSound"));
+    }
+
     /// <summary>The event log's lines, newest first.</summary>
     protected static string[] EventLog
     {
