@@ -66,6 +66,7 @@ public class BuyItem : MonoBehaviour
                 }
             }
         }
+        UIActiv.UpdateTextStatWeapon();
         //Цены, броня, и вес, и тд брони
         foreach (XElement x in ConfigurationMeanings.Elements("Configuration"))
         {

@@ -300,6 +300,7 @@ public class GameTests : InGame
         UIActiv ui = UI;
         Assert.Equal("MainScene", Engine.ActiveScene);
         Assert.Equal("1 / 15", TextOf("TextPanelWeight"));
+        Assert.Equal("Weapon:\nPistol\n [Damage: 4; Weight: 1]", TextOf("TextStatWeapon"));
         Assert.True(ui.WeaponItemMas[2].IconСonfirmation.gameObject.activeSelf);
         Assert.False(ui.ArmorItemMas[1].ButtonBuy.gameObject.activeSelf);
         Assert.False(ui.BagItemMas[0].ButtonBuy.gameObject.activeSelf);
