@@ -158,15 +158,15 @@ public class SceneStats : MonoBehaviour
 
             int Event = UnityEngine.Random.Range(0, ProbabilitySimpleEvent + ProbabilityLatentEvent + ProbabilityOpenEndedEvent + ProbabilityСombat);
 
-            if (Event <= ProbabilitySimpleEvent)
+            if (Event < ProbabilitySimpleEvent)
             {
                 StartSimpleEvent();
             }
-            else if (Event > ProbabilitySimpleEvent && Event <= ProbabilitySimpleEvent + ProbabilityLatentEvent)
+            else if (Event >= ProbabilitySimpleEvent && Event < ProbabilitySimpleEvent + ProbabilityLatentEvent)
             {
                 StartLatentEvent();
             }
-            else if (Event > ProbabilitySimpleEvent + ProbabilityLatentEvent && Event <= ProbabilitySimpleEvent + ProbabilityLatentEvent + ProbabilityOpenEndedEvent)
+            else if (Event >= ProbabilitySimpleEvent + ProbabilityLatentEvent && Event < ProbabilitySimpleEvent + ProbabilityLatentEvent + ProbabilityOpenEndedEvent)
             {
                 StartOpenEndedEvent();
             }
@@ -224,6 +224,7 @@ public class SceneStats : MonoBehaviour
         bool Verification = true;
         string StringEvent = string.Empty;
         string FullID = string.Empty;
+        NameRevard = string.Empty;
 
         GameObject T = Instantiate(TextPref, TextPos);
         T.transform.SetSiblingIndex(0);
@@ -305,6 +306,7 @@ public class SceneStats : MonoBehaviour
         string StringEvent = string.Empty;
         string FullID = string.Empty;
         int MobStrength = 0;
+        NameRevard = string.Empty;
 
         GameObject T = Instantiate(TextPref, TextPos);
         T.transform.SetSiblingIndex(0);
@@ -401,7 +403,7 @@ public class SceneStats : MonoBehaviour
 
         if (PlayerSave.Ammo > 0)
         {
-            int Ammo = UnityEngine.Random.Range(10, 30);
+            int Ammo = Math.Min(UnityEngine.Random.Range(10, 30), PlayerSave.Ammo);
 
             PlayerSave.Ammo -= Ammo;
             PlayerSave.TotalSpentAmmo += Ammo;
@@ -432,6 +434,7 @@ public class SceneStats : MonoBehaviour
     {
         string Response = string.Empty;
         bool Verification = false;
+        NameRevard = string.Empty;
         GameObject T = Instantiate(TextPref, TextPos);
         T.transform.SetSiblingIndex(0);
 
