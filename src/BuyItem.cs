@@ -109,15 +109,15 @@ public class BuyItem : MonoBehaviour
     }
     #endregion
 
-    public void ButtonBuyItem(int ItenNum) //Функция для покупки предметов в магазине
+    public void ButtonBuyItem(int ItemNum) //Функция для покупки предметов в магазине
     {
-        if ((PlayerSave.Coins - CostItemBuy[ItenNum]) >= 0 && PlayerSave.CurrentWeight < PlayerSave.MaxWeight) //Если монет хватает на покупку
+        if ((PlayerSave.Coins - CostItemBuy[ItemNum]) >= 0 && PlayerSave.CurrentWeight < PlayerSave.MaxWeight) //Если монет хватает на покупку
         {
-            PlayerSave.ItemMas[ItenNum]++; //Колличество предметов +1
-            PlayerSave.Coins -= CostItemBuy[ItenNum]; //-Монетки
+            PlayerSave.ItemMas[ItemNum]++; //Колличество предметов +1
+            PlayerSave.Coins -= CostItemBuy[ItemNum]; //-Монетки
             PlayerSave.CurrentWeight++;
 
-            UIActiv.ShopItemMas[ItenNum].CountItem.text = PlayerSave.ItemMas[ItenNum].ToString(); //Текстовое отображение колличества предметов
+            UIActiv.ShopItemMas[ItemNum].CountItem.text = PlayerSave.ItemMas[ItemNum].ToString(); //Текстовое отображение колличества предметов
             UIActiv.TextCoinsUpdateUI(); //Обновление монет
             UIActiv.TextWeightUpdateUI();
             PlayerSave.SaveCurrentWeight();
@@ -125,16 +125,16 @@ public class BuyItem : MonoBehaviour
             PlayerSave.SaveItemMas(); //Сохранение кол-ва предметов
         }
     }
-    public void ButtonSellItem(int ItenNum) //Функция для продажи предметов в магазине
+    public void ButtonSellItem(int ItemNum) //Функция для продажи предметов в магазине
     {
-        if (PlayerSave.ItemMas[ItenNum] > 0)
+        if (PlayerSave.ItemMas[ItemNum] > 0)
         {
-            PlayerSave.ItemMas[ItenNum]--;
-            PlayerSave.Coins += CostItemSell[ItenNum];
-            PlayerSave.TotalEarnedCoins += CostItemSell[ItenNum];
+            PlayerSave.ItemMas[ItemNum]--;
+            PlayerSave.Coins += CostItemSell[ItemNum];
+            PlayerSave.TotalEarnedCoins += CostItemSell[ItemNum];
             PlayerSave.CurrentWeight--;
 
-            UIActiv.ShopItemMas[ItenNum].CountItem.text = PlayerSave.ItemMas[ItenNum].ToString();
+            UIActiv.ShopItemMas[ItemNum].CountItem.text = PlayerSave.ItemMas[ItemNum].ToString();
             UIActiv.TextCoinsUpdateUI();
             UIActiv.TextWeightUpdateUI();
             Achievements.GetAchievementCollectedCoins();

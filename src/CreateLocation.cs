@@ -4,30 +4,27 @@ public class CreateLocation : MonoBehaviour
 {
     public Transform pos;
     public GameObject Loc;
-    private LocationImage OB;
+    private LocationImage LocationImage;
     private Sprite im;
 
     public void Awake() //Начало сцены
     {
-        OB = GameObject.Find("LocationImage").GetComponent<LocationImage>(); //Находим нужный класс на сцене
-        pos = OB.TransLoc;
-        Loc = OB.LocPref;
+        LocationImage = GameObject.Find("LocationImage").GetComponent<LocationImage>(); //Находим нужный класс на сцене
+        pos = LocationImage.TransLoc;
+        Loc = LocationImage.LocPref;
     }
 
     public void CreateLoc() //Функция создающая ракурс локации
     {
-        im = OB.TakeImageLoc();
-        GameObject ob = Loc; //Сам префаб
-        Transform pos1 = pos; //Трансформ префаба
-        GameObject InsObj;//Создание
-        gameObject.transform.parent = pos1; // Задается родитель для трансформа
-        InsObj = Instantiate(ob, pos1); //Трансформ задается родительским, для того чтобы объект ставился в локальные координаты
+        im = LocationImage.TakeImageLoc();
+        gameObject.transform.parent = pos; // Задается родитель для трансформа
+        GameObject InsObj = Instantiate(Loc, pos); //Трансформ задается родительским, для того чтобы объект ставился в локальные координаты
         InsObj.transform.SetSiblingIndex(0); //Айди у дочерних объектов начинается с 0
         InsObj.GetComponent<UnityEngine.UI.Image>().sprite = im; //Изображение картинки
     }
     public void UpdateImage() //Функция обновления картинки
     {
-        im = OB.TakeImageLoc();
+        im = LocationImage.TakeImageLoc();
         transform.GetComponent<UnityEngine.UI.Image>().sprite = im;
     }
 

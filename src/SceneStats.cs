@@ -611,10 +611,10 @@ public class SceneStats : MonoBehaviour
 
     private void RewardForTheDay()                                                                          //расчёт награды за выжитый день
     {
-        int C = UnityEngine.Random.Range((int)(CoinsModifier * (NumLocation + 1) * 0.75f), (int)(CoinsModifier * (NumLocation + 1) * 1.25f));
+        int Coins = UnityEngine.Random.Range((int)(CoinsModifier * (NumLocation + 1) * 0.75f), (int)(CoinsModifier * (NumLocation + 1) * 1.25f));
         PlayerSave.CurrentEXP += UnityEngine.Random.Range((int)(EXPModifier * (NumLocation + 1) * 0.75f), (int)(EXPModifier * (NumLocation + 1) * 1.25f));
-        PlayerSave.Coins += C;
-        PlayerSave.TotalEarnedCoins += C;
+        PlayerSave.Coins += Coins;
+        PlayerSave.TotalEarnedCoins += Coins;
         Achievements.GetAchievementCollectedCoins();
         PlayerSave.SaveTotalEarnedCoins();
 

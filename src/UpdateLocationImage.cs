@@ -9,26 +9,26 @@ using UnityEngine.UI;
 public class UpdateLocationImage : MonoBehaviour
 {
     public Image[] ImageMas = new Image[2];
-    private LocationImage OB;
+    private LocationImage LocationImage;
     private Sprite im;
     private void Start()
     {
-        OB = GameObject.Find("LocationImage").GetComponent<LocationImage>();
+        LocationImage = GameObject.Find("LocationImage").GetComponent<LocationImage>();
         for (int a = 0; a < ImageMas.Length; a++)
         {
-            ImageMas[a].sprite = OB.TakeImageLoc();
+            ImageMas[a].sprite = LocationImage.TakeImageLoc();
         }
     }
 
     public void UpdateImage(int num)
     {
-        ImageMas[num].sprite = OB.TakeImageLoc();
+        ImageMas[num].sprite = LocationImage.TakeImageLoc();
     }
     public void UpdateImageInStartLocation()
     {
         for (int a = 0; a < ImageMas.Length; a++)
         {
-            ImageMas[a].sprite = OB.TakeImageLoc();
+            ImageMas[a].sprite = LocationImage.TakeImageLoc();
         }
     }
 }
