@@ -57,7 +57,7 @@ public class Localization : MonoBehaviour
             {
                 for (int i = 0; i < InventoryItemMas.Length; i++)
                 {
-                    InventoryItemMas[i].TextButton.text = (string)config.Element("InventoryItemButton").Value;
+                    InventoryItemMas[i].TextButton.text = config.Element("InventoryItemButton").Value;
                 }
             }
         }
@@ -123,14 +123,14 @@ public class Localization : MonoBehaviour
             {
                 for (int i = 0; i < LocationMas.Length; i++)
                 {
-                    LocationMas[i].TextLocationName.text = (string)config.Element("LocationName_" + i).Value;
+                    LocationMas[i].TextLocationName.text = config.Element("LocationName_" + i).Value;
                 }
             }
             foreach (XElement config in x.Elements("Interface"))
             {
                 for (int i = 0; i < LocationMas.Length; i++)
                 {
-                    LocationMas[i].TextButton.text = (string)config.Element("InventoryItemButton").Value;
+                    LocationMas[i].TextButton.text = config.Element("InventoryItemButton").Value;
                 }
             }
         }
@@ -144,7 +144,7 @@ public class Localization : MonoBehaviour
         {
             foreach (XElement config in x.Elements(group))
             {
-                Data = (string)config.Element(key).Value;
+                Data = config.Element(key).Value;
             }
         }
         return Data;

@@ -72,7 +72,7 @@ public class UIActiv : MonoBehaviour
 
 
         PlayerSave.MaxEXP = SceneStats.DefinitionMaxExperience(PlayerSave.PlayerLvL);
-        TextPlayerName.text = PlayerSave.PlayerName.ToString();
+        TextPlayerName.text = PlayerSave.PlayerName;
         TextHPUpdateUI();
         TextAmmoUpdateUI();
         TextCoinsUpdateUI();
@@ -204,8 +204,8 @@ public class UIActiv : MonoBehaviour
 
     public void PlayerStartWindowUpdate() 
     {
-        SliderHP.value = (int)(((float)PlayerSave.CurrentHP / (float)PlayerSave.MaxHP) * 100);
-        SliderWeight.value = (int)(((float)PlayerSave.CurrentWeight / (float)PlayerSave.MaxWeight) * 100);
+        SliderHP.value = (int)(((float)PlayerSave.CurrentHP / PlayerSave.MaxHP) * 100);
+        SliderWeight.value = (int)(((float)PlayerSave.CurrentWeight / PlayerSave.MaxWeight) * 100);
         SliderHunger.value = PlayerSave.Hunger;
         SliderThirst.value = PlayerSave.Thirst;
 
@@ -237,8 +237,8 @@ public class UIActiv : MonoBehaviour
 
     public void UpdateСharacteristics() 
     {
-        SliderHP.value = (int)(((float)PlayerSave.CurrentHP / (float)PlayerSave.MaxHP) * 100);
-        SliderWeight.value = (int)(((float)PlayerSave.CurrentWeight / (float)PlayerSave.MaxWeight) * 100);
+        SliderHP.value = (int)(((float)PlayerSave.CurrentHP / PlayerSave.MaxHP) * 100);
+        SliderWeight.value = (int)(((float)PlayerSave.CurrentWeight / PlayerSave.MaxWeight) * 100);
 
         TextHP.text = PlayerSave.CurrentHP + "/" + PlayerSave.MaxHP;
         TextWeight.text = PlayerSave.CurrentWeight + "/" + PlayerSave.MaxWeight;
@@ -572,8 +572,8 @@ public class UIActiv : MonoBehaviour
         {
             TextStatWeapon.text = Localization.TakeTextLocalization("Interface", "TextStatWeapon") + "\n" + 
                                   Localization.TakeTextLocalization("Item", "WeaponID_" + NumberOfWeapon, "Name") + "\n [" + 
-                                  Localization.TakeTextLocalization("Interface", "TextDamage") + WeaponItemMas[(NumberOfWeapon)].DamageItem + "; " +
-                                  Localization.TakeTextLocalization("Interface", "TextWeight") + WeaponItemMas[(NumberOfWeapon)].ItemWeight + "]";
+                                  Localization.TakeTextLocalization("Interface", "TextDamage") + WeaponItemMas[NumberOfWeapon].DamageItem + "; " +
+                                  Localization.TakeTextLocalization("Interface", "TextWeight") + WeaponItemMas[NumberOfWeapon].ItemWeight + "]";
         }
         else 
         {
