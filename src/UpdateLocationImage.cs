@@ -10,7 +10,6 @@ public class UpdateLocationImage : MonoBehaviour
 {
     public Image[] ImageMas = new Image[2];
     private LocationImage LocationImage;
-    private Sprite im;
     private void Start()
     {
         LocationImage = GameObject.Find("LocationImage").GetComponent<LocationImage>();
